@@ -62,5 +62,63 @@ namespace Application.Tests
 				Assert.True(form.Button3.Enabled);
 			}
 		}
+		[Fact]
+		public void IntroOffKeepsTheOriginalAsBackupAndWritesTheReplacement()
+		{
+			string folder = LayOut(true);
+			File.WriteAllText(folder + "\\StartupMovie.bik", "original");
+			using (Form1 form = Shown())
+			{
+				form.Button3.PerformClick();
+				Assert.Equal("original", File.ReadAllText(folder + "\\StartupMovie_backup.bik"));
+				Assert.NotEmpty(My.Resources.Resources.StartupMovie);
+				Assert.Equal(My.Resources.Resources.StartupMovie, File.ReadAllBytes(folder + "\\StartupMovie.bik"));
+				Assert.False(form.Button3.Enabled);
+				Assert.True(form.Button1.Enabled);
+			}
+		}
+
+		[Fact]
+		public void IntroOnPutsTheBackupBackOverTheReplacement()
+		{
+			string folder = LayOut(true);
+			File.WriteAllText(folder + "\\StartupMovie.bik", "replacement");
+			File.WriteAllText(folder + "\\StartupMovie_backup.bik", "original");
+			using (Form1 form = Shown())
+			{
+				form.Button1.PerformClick();
+				Assert.Equal("original", File.ReadAllText(folder + "\\StartupMovie.bik"));
+				Assert.False(File.Exists(folder + "\\StartupMovie_backup.bik"));
+				Assert.False(form.Button1.Enabled);
+				Assert.True(form.Button3.Enabled);
+			}
+		}
+
+		[Fact]
+		public void IntroOffThenOnRestoresTheOriginalWithoutProgramFilesX86()
+		{
+			string folder = LayOut(false);
+			File.WriteAllText(folder + "\\StartupMovie.bik", "original");
+			using (Form1 form = Shown())
+			{
+				form.Button3.PerformClick();
+				Assert.Equal("original", File.ReadAllText(folder + "\\StartupMovie_backup.bik"));
+				form.Button1.PerformClick();
+				Assert.Equal("original", File.ReadAllText(folder + "\\StartupMovie.bik"));
+				Assert.False(File.Exists(folder + "\\StartupMovie_backup.bik"));
+			}
+		}
+
+		[Fact]
+		public void IntroOnWithoutABackupLeavesTheCurrentMovie()
+		{
+			string folder = LayOut(false);
+			File.WriteAllText(folder + "\\StartupMovie.bik", "current");
+			using (Form1 form = Shown())
+			{
+				form.Button1.PerformClick();
+				Assert.Equal("current", File.ReadAllText(folder + "\\StartupMovie.bik"));
+			}
+		}
 	}
 }
