@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Application.Tests
@@ -118,6 +120,15 @@ namespace Application.Tests
 			{
 				form.Button1.PerformClick();
 				Assert.Equal("current", File.ReadAllText(folder + "\\StartupMovie.bik"));
+			}
+		}
+		[Fact]
+		public void LeftPressOnTheBodyDragsWithoutThrowing()
+		{
+			using (Form1 form = Shown())
+			{
+				typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+					.Invoke(form, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0) });
 			}
 		}
 	}
