@@ -64,6 +64,7 @@ namespace Application.Tests
 				Assert.True(form.Button3.Enabled);
 			}
 		}
+
 		[Fact]
 		public void IntroOffKeepsTheOriginalAsBackupAndWritesTheReplacement()
 		{
@@ -122,6 +123,7 @@ namespace Application.Tests
 				Assert.Equal("current", File.ReadAllText(folder + "\\StartupMovie.bik"));
 			}
 		}
+
 		[Fact]
 		public void LeftPressOnTheBodyDragsWithoutThrowing()
 		{
