@@ -108,21 +108,19 @@ namespace Application
 			if (Directory.Exists(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ProgramFiles) + " (x86)\\"))
 			{
 				Directory.CreateDirectory(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ProgramFiles) + " (x86)\\EA Games\\Mirror's Edge\\TdGame\\Movies");
-				b = My.Resources.Resources.StartupMovie;
 				FileSystem.FileOpen(1, System.Environment.GetFolderPath(System.Environment.SpecialFolder.ProgramFiles) + " (x86)\\EA Games\\Mirror's Edge\\TdGame\\Movies\\StartupMovie.bik", OpenMode.Binary);
 				// Record number -1 writes at the current position, which is the start of a freshly
 				// opened file. An existing longer file is not truncated, so stale trailing bytes
 				// would survive.
-				FileSystem.FilePut(1, b, -1L, false, false);
+				FileSystem.FilePut(1, My.Resources.Resources.StartupMovie, -1L, false, false);
 				FileSystem.FileClose(new[] { 1 });
 			}
 
 			if (!Directory.Exists(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ProgramFiles) + " (x86)\\"))
 			{
 				Directory.CreateDirectory(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ProgramFiles) + "\\EA Games\\Mirror's Edge\\TdGame\\Movies");
-				b = My.Resources.Resources.StartupMovie;
 				FileSystem.FileOpen(1, System.Environment.GetFolderPath(System.Environment.SpecialFolder.ProgramFiles) + "\\EA Games\\Mirror's Edge\\TdGame\\Movies\\StartupMovie.bik", OpenMode.Binary);
-				FileSystem.FilePut(1, b, -1L, false, false);
+				FileSystem.FilePut(1, My.Resources.Resources.StartupMovie, -1L, false, false);
 				FileSystem.FileClose(new[] { 1 });
 			}
 
@@ -189,7 +187,6 @@ namespace Application
 		[DllImport("USER32", EntryPoint = "SetWindowPos", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
 		private static extern void SetWindowPos(long hWnd, long hWndInsertAfter, long X, long Y, long cx, long cy, long wFlags);
 
-		private byte[] b;
 		private const int HTCAPTION = 2;
 		private const int WM_NCLBUTTONDOWN = 161;
 		private const int HWND_TOPMOST = -1;
