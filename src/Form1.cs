@@ -113,7 +113,7 @@ namespace Application
 				// opened file. An existing longer file is not truncated, so stale trailing bytes
 				// would survive.
 				FileSystem.FilePut(1, My.Resources.Resources.StartupMovie, -1L, false, false);
-				FileSystem.FileClose(new[] { 1 });
+				FileSystem.FileClose(1);
 			}
 
 			if (!Directory.Exists(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ProgramFiles) + " (x86)\\"))
@@ -121,7 +121,7 @@ namespace Application
 				Directory.CreateDirectory(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ProgramFiles) + "\\EA Games\\Mirror's Edge\\TdGame\\Movies");
 				FileSystem.FileOpen(1, System.Environment.GetFolderPath(System.Environment.SpecialFolder.ProgramFiles) + "\\EA Games\\Mirror's Edge\\TdGame\\Movies\\StartupMovie.bik", OpenMode.Binary);
 				FileSystem.FilePut(1, My.Resources.Resources.StartupMovie, -1L, false, false);
-				FileSystem.FileClose(new[] { 1 });
+				FileSystem.FileClose(1);
 			}
 
 			Button3.Enabled = false;
