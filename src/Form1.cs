@@ -40,11 +40,11 @@ namespace Application
 		/// This returns false on any exception from FileLen, so a missing file, a bad path and a
 		/// denied access all count as "not present".
 		/// </summary>
-		private bool FileExist(string File)
+		private bool FileExist(string path)
 		{
 			try
 			{
-				FileSystem.FileLen(File);
+				FileSystem.FileLen(path);
 				return true;
 			}
 			catch (Exception)
