@@ -82,16 +82,16 @@ namespace Application
 			[DebuggerNonUserCode]
 			set
 			{
-				EventHandler obj = Button1_Click;
+				EventHandler handler = Button1_Click;
 				if (_Button1 != null)
 				{
-					_Button1.Click -= obj;
+					_Button1.Click -= handler;
 				}
 
 				_Button1 = value;
 				if (_Button1 != null)
 				{
-					_Button1.Click += obj;
+					_Button1.Click += handler;
 				}
 			}
 		}
@@ -108,16 +108,16 @@ namespace Application
 			[DebuggerNonUserCode]
 			set
 			{
-				EventHandler obj = Button2_Click;
+				EventHandler handler = Button2_Click;
 				if (_Button2 != null)
 				{
-					_Button2.Click -= obj;
+					_Button2.Click -= handler;
 				}
 
 				_Button2 = value;
 				if (_Button2 != null)
 				{
-					_Button2.Click += obj;
+					_Button2.Click += handler;
 				}
 			}
 		}
@@ -134,16 +134,16 @@ namespace Application
 			[DebuggerNonUserCode]
 			set
 			{
-				EventHandler obj = Button3_Click;
+				EventHandler handler = Button3_Click;
 				if (_Button3 != null)
 				{
-					_Button3.Click -= obj;
+					_Button3.Click -= handler;
 				}
 
 				_Button3 = value;
 				if (_Button3 != null)
 				{
-					_Button3.Click += obj;
+					_Button3.Click += handler;
 				}
 			}
 		}
